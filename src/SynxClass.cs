@@ -1,0 +1,19 @@
+using Microsoft.VisualStudio.Tools.Applications.Runtime;
+using System.Windows.Forms;
+using Office = Microsoft.Office.Core;
+using Word = Microsoft.Office.Interop.Word;
+
+namespace SyncedRecording
+{
+    public sealed partial class SynxClass
+    {
+        private void Application_DocumentChange()
+        {
+			if(TryGetRibbonHandle() == false)
+				return;
+
+			if (Application.Documents.Count == 0)
+				_synxRibbon.DisableControls();
+        }
+    }
+}
