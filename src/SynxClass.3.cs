@@ -260,4 +260,41 @@ namespace SyncedRecording
 		}
 		#endregion
 	}
+
+	[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "9.0.0.0")]
+	internal sealed partial class Globals
+	{
+		private Globals()
+		{
+		}
+
+		private static SynxClass _SynxClass;
+
+		private static ThisRibbonCollection _ThisRibbonCollection;
+
+		internal static SynxClass SynxClass
+		{
+			get
+			{
+				return _SynxClass;
+			}
+			set
+			{
+				_SynxClass = value;
+			}
+		}
+
+		internal static ThisRibbonCollection Ribbons
+		{
+			get
+			{
+				if ((_ThisRibbonCollection == null))
+				{
+					_ThisRibbonCollection = new ThisRibbonCollection();
+				}
+				return _ThisRibbonCollection;
+			}
+		}
+	}
 }

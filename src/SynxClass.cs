@@ -15,5 +15,23 @@ namespace SyncedRecording
 			if (Application.Documents.Count == 0)
 				_synxRibbon.DisableControls();
         }
+
+        private void SubscribeToDocumentEvents()
+        {
+			Application.DocumentChange += Application_DocumentChange;
+			Application.DocumentOpen += Application_DocumentOpen;
+			Application.DocumentBeforeSave += Application_DocumentSave;
+			Application.DocumentBeforeClose += Application_DocumentClose;
+			Application.WindowSelectionChange += Application_DocumentSelectionChanged;
+        }
+
+        private void UnsubscribeToDocumentEvents()
+        {
+			Application.DocumentChange -= Application_DocumentChange;
+			Application.DocumentOpen -= Application_DocumentOpen;
+			Application.DocumentBeforeSave -= Application_DocumentSave;
+			Application.DocumentBeforeClose -= Application_DocumentClose;
+			Application.WindowSelectionChange -= Application_DocumentSelectionChanged;
+        }
     }
 }
