@@ -124,9 +124,10 @@ namespace Microsoft.Office.Tools.Ribbon
 			Control.PerformLayout();
 		}
 
+		// lays out the controls of a tab or a group
 		protected static FlowLayoutPanel Panel(Control owner, FlowDirection direction)
 		{
-			var panel = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = direction, AutoSize = true };
+			var panel = new FlowLayoutPanel { FlowDirection = direction, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Location = new Point(3, 16) };
 			owner.Controls.Add(panel);
 			return panel;
 		}
@@ -147,7 +148,7 @@ namespace Microsoft.Office.Tools.Ribbon
 
 	public class RibbonGroup : RibbonControl
 	{
-		public RibbonGroup() : base(new GroupBox { AutoSize = true, Height = 110 })
+		public RibbonGroup() : base(new GroupBox { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink })
 		{
 			var panel = Panel(Control, FlowDirection.TopDown);
 			Items = new RibbonCollection<RibbonControl>(item => panel.Controls.Add(item.Control));
