@@ -40,13 +40,13 @@ namespace SyncedRecording
 			// richTextBox
 			// 
 			this.richTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-			this.richTextBox.Font = new System.Drawing.Font("Verdana", 8F);
 			this.richTextBox.Location = new System.Drawing.Point(12, 12);
 			this.richTextBox.Name = "richTextBox";
 			this.richTextBox.ReadOnly = true;
 			this.richTextBox.Size = new System.Drawing.Size(360, 100);
 			this.richTextBox.TabIndex = 0;
 			this.richTextBox.Text = "";
+			this.richTextBox.WordWrap = false;
 			// 
 			// textBox
 			// 
