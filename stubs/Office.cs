@@ -20,7 +20,7 @@ namespace Microsoft.Office.Core
 		readonly List<CustomXMLPart> _store; // the document's parts
 		readonly List<CustomXMLPart> _selected;
 
-		public CustomXMLParts(List<CustomXMLPart> store) : this(store, null)
+		internal CustomXMLParts(List<CustomXMLPart> store) : this(store, null)
 		{
 		}
 
