@@ -23,6 +23,8 @@ static class Program
 			word.Documents.Open(path, false);
 		else
 			word.Documents.Add(path).Save();
+		// as the VSTO runtime does, an exception from the add-in's handler is reported and Word goes on
+		System.Windows.Forms.Application.ThreadException += (sender, e) => Console.Error.WriteLine(e.Exception.Message);
 		using (var synx = new AddInLoader(new SynxClass(), word))
 			System.Windows.Forms.Application.Run(new WordWindow(word, synx.Ribbons));
 		return 0;
