@@ -1,7 +1,7 @@
 // Stand-in for the VSTO 3 ribbon (Microsoft.Office.Tools.Ribbon). Each ribbon control is backed by a WinForms
 // control (Control) that shows its label, image, enabled, visible and checked state, and whose click or selection
 // change raises the ribbon control's Click or SelectionChanged, as a user's does in Office. Word's window lays the
-// tabs out; the runtime (AddInLoader) raises Load when it shows a ribbon.
+// tabs out and shows them; the runtime (AddInLoader.ShowRibbons) then raises Load.
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;

@@ -1,7 +1,8 @@
 // Stand-in for the Visual Studio Tools for Office 3 runtime, which loads an add-in into its host program
 // (Microsoft.Office.Tools, Microsoft.VisualStudio.Tools.Applications.Runtime, Microsoft.VisualStudio.Tools.Office).
 // AddInLoader is the runtime's loading sequence, written once here for the example and the tests: it creates the
-// add-in's ribbons, hands the add-in the host's Application, initializes it, shows the ribbons, and shuts it down.
+// add-in's ribbons, hands the add-in the host's Application, initializes it, loads the ribbons when the host shows
+// them (ShowRibbons, raising their Load), and shuts it down.
 using System;
 using System.ComponentModel;
 using System.Collections.Generic;
@@ -162,16 +163,23 @@ namespace Microsoft.Office.Tools
 		{
 			_addIn = addIn;
 			Ribbons = ((IOfficeEntryPoint)addIn).CreateRibbonObjects();
-			LoadedRibbons.AddRange(Ribbons);
 			IEntryPoint entryPoint = addIn;
 			entryPoint.Initialize(new HostItems(application));
 			entryPoint.InitializeDataBindings();
 			entryPoint.FinishInitialization();
-			foreach (var ribbon in Ribbons)
-				ribbon.OnLoad();
 		}
 
 		public OfficeRibbon[] Ribbons { get; private set; }
+
+		// the host shows the ribbons: the add-in finds them loaded, and their Load is raised
+		public static void ShowRibbons(IEnumerable<OfficeRibbon> ribbons)
+		{
+			foreach (var ribbon in ribbons)
+			{
+				LoadedRibbons.Add(ribbon);
+				ribbon.OnLoad();
+			}
+		}
 
 		public void Dispose()
 		{

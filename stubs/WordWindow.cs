@@ -1,11 +1,12 @@
 // Stand-in for Word's window: the ribbon at the top (the tabs of the loaded add-in's ribbons, built from the WinForms
 // controls behind the ribbon objects), the active document's text below, and a File menu to open, save and close
 // documents. Typing edits the active document; a caret move is Word's selection and raises WindowSelectionChange.
-// Closing the window closes the documents.
+// Once the window is shown, the runtime loads the ribbons. Closing the window closes the documents.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Microsoft.Office.Tools;
 using Microsoft.Office.Tools.Ribbon;
 
 namespace Microsoft.Office.Interop.Word
@@ -13,12 +14,14 @@ namespace Microsoft.Office.Interop.Word
 	public class WordWindow : Form
 	{
 		readonly Application _app;
+		readonly IEnumerable<OfficeRibbon> _ribbons;
 		readonly RichTextBox _text = new RichTextBox { Dock = DockStyle.Fill, Font = new System.Drawing.Font("Verdana", 10F) };
 		bool _showing;
 
 		public WordWindow(Application app, IEnumerable<OfficeRibbon> ribbons)
 		{
 			_app = app;
+			_ribbons = ribbons;
 			Text = "Word";
 			ClientSize = new System.Drawing.Size(1250, 650);
 			var tabs = new TabControl { Dock = DockStyle.Top, Height = 210 };
@@ -57,6 +60,12 @@ namespace Microsoft.Office.Interop.Word
 			if (doc != null)
 				_text.Select(Math.Min(doc.ActiveWindow.Selection.Start, _text.TextLength), 0);
 			_showing = false;
+		}
+
+		protected override void OnShown(EventArgs e)
+		{
+			base.OnShown(e);
+			AddInLoader.ShowRibbons(_ribbons);
 		}
 
 		protected override void OnFormClosing(FormClosingEventArgs e)

@@ -17,8 +17,9 @@ using Word = Microsoft.Office.Interop.Word;
 
 namespace SyncedRecording.Tests
 {
-	// Synx loaded by the runtime's loading sequence into Word with one new document, on a fresh trial: its registry
-	// values and its folder in ApplicationData are removed first. HOME must be a fresh folder (the README's command).
+	// Synx loaded by the runtime's loading sequence into Word with one new document, its ribbon shown, on a fresh
+	// trial: its registry values and its folder in ApplicationData are removed first. HOME must be a fresh folder (the
+	// README's command).
 	public sealed class Synx : IDisposable
 	{
 		public static readonly string AppDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Synx");
@@ -37,6 +38,7 @@ namespace SyncedRecording.Tests
 				Directory.Delete(AppDir, true);
 			Doc = NewDocument();
 			_loader = new AddInLoader(new SynxClass(), Word);
+			AddInLoader.ShowRibbons(_loader.Ribbons); // as Word's window does once it is shown
 		}
 
 		public SynxRibbon Ribbon { get { return (SynxRibbon)_loader.Ribbons.Single(); } }
