@@ -268,6 +268,7 @@ namespace SyncedRecording
 
 			_events = ReadDictionaryFromActiveDocumentMetadata();
 			_recordingDocumentUid = GetActiveDocumentUid();
+			_playingDocumentUid = _recordingDocumentUid; // _events is now this document's
 			_recordingDocument = Application.ActiveDocument;
 			// start timer
 			_timer.Start();
@@ -364,7 +365,7 @@ namespace SyncedRecording
 
 				// get list of filenames
 				var filenames = new List<String>();
-				foreach (var entry in _events.Values)
+				foreach (var entry in ReadDictionaryFromActiveDocumentMetadata().Values)
 				{
 					if (filenames.Contains(entry.Mp3Filename) == false)
 						filenames.Add(entry.Mp3Filename);
@@ -696,7 +697,7 @@ namespace SyncedRecording
 			var url = new StringBuilder(prefix);
 			foreach (var word in text.Split(' '))
 			{
-				url.Append(word);
+				url.Append(Uri.EscapeDataString(word));
 				url.Append("+");
 			}
 			url.Remove(url.Length - 1, 1);

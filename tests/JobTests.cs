@@ -120,6 +120,20 @@ namespace SyncedRecording.Tests
 				}
 				Assert.Equal(new[] { "WMP: playing " + file + " from " + bindings[1].Item2 + "s", "WMP: playing " + file + " from " + bindings[2].Item2 + "s",
 					"WMP: stopped " + file + " at " + bindings[2].Item2 + "s" }, output.ToString().Replace('\\', '/').Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
+					// after a recording in another document, a click in this one plays this one's recording
+					synx.NewDocument("other words");
+					synx.Record(3);
+					synx.Doc.Activate();
+					Console.SetOut(output = new StringWriter());
+					try
+					{
+						synx.Select(14, 14);
+					}
+					finally
+					{
+						Console.SetOut(console);
+					}
+					Assert.Equal("WMP: playing " + file + " from " + bindings[1].Item2 + "s", output.ToString().Replace('\\', '/').Trim());
 			}
 		}
 
@@ -141,6 +155,11 @@ namespace SyncedRecording.Tests
 				Assert.False(synx.Ribbon.SaveRecordingToFileButton.Checked);
 				synx.Doc.Save();
 				Assert.Equal(0, synx.Doc.CustomXMLParts.SelectByNamespace("SynxMp3File").Count);
+				// another document embeds only its own recordings: here none
+				Synx.Click(synx.Ribbon.SaveRecordingToFileButton);
+				var other = synx.NewDocument("not recorded");
+				other.Save();
+				Assert.Equal(0, other.CustomXMLParts.SelectByNamespace("SynxMp3File").Count);
 			}
 		}
 
@@ -189,6 +208,9 @@ namespace SyncedRecording.Tests
 				Synx.Click(dropDown, "OnSelectionChangeCommitted");
 				Assert.NotSame(image, synx.Ribbon.searchButton.Image);
 				Synx.Opens("http://search.yahoo.com/search?p=synced+sound", () => Synx.Click(synx.Ribbon.searchButton));
+				synx.Doc.Text = "C++ & C# notes";
+				synx.Select(0, 8);
+				Synx.Opens("http://search.yahoo.com/search?p=C%2B%2B+%26+C%23", () => Synx.Click(synx.Ribbon.searchButton));
 				synx.Select(0, 0);
 				Synx.Click(synx.Ribbon.searchButton); // one character: no page, which under Mono would throw here
 			}
