@@ -120,20 +120,20 @@ namespace SyncedRecording.Tests
 				}
 				Assert.Equal(new[] { "WMP: playing " + file + " from " + bindings[1].Item2 + "s", "WMP: playing " + file + " from " + bindings[2].Item2 + "s",
 					"WMP: stopped " + file + " at " + bindings[2].Item2 + "s" }, output.ToString().Replace('\\', '/').Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
-					// after a recording in another document, a click in this one plays this one's recording
-					synx.NewDocument("other words");
-					synx.Record(3);
-					synx.Doc.Activate();
-					Console.SetOut(output = new StringWriter());
-					try
-					{
-						synx.Select(14, 14);
-					}
-					finally
-					{
-						Console.SetOut(console);
-					}
-					Assert.Equal("WMP: playing " + file + " from " + bindings[1].Item2 + "s", output.ToString().Replace('\\', '/').Trim());
+				// after a recording in another document, a click in this one plays this one's recording
+				synx.NewDocument("other words");
+				synx.Record(3);
+				synx.Doc.Activate();
+				Console.SetOut(output = new StringWriter());
+				try
+				{
+					synx.Select(14, 14);
+				}
+				finally
+				{
+					Console.SetOut(console);
+				}
+				Assert.Equal("WMP: playing " + file + " from " + bindings[1].Item2 + "s", output.ToString().Replace('\\', '/').Trim());
 			}
 		}
 
