@@ -67,8 +67,8 @@ namespace SyncedRecording
         private MP3Player _player;
 
 		// tracking
-		DateTime _recordingStartTime;		// starting _time of the recording
-		DateTime _pauseStartTime;			// starting _time of the current pause (end time of playback)
+		DateTime _recordingStartTime;		// starting time of the recording
+		DateTime _pauseStartTime;			// starting time of the current pause (end time of playback)
 		UInt32 _pausePeriod;				// total number of seconds of the pause periods
 
 		// uid

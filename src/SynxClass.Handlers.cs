@@ -37,8 +37,7 @@ namespace SyncedRecording
 
 	        _player = new MP3Player();
 
-			var localApp = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-	        _appDir = localApp + @"\" + AppName;
+	        _appDir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\" + AppName;
 	        if (Directory.Exists(_appDir) == false)
 	        {
 		        Directory.CreateDirectory(_appDir);
@@ -517,7 +516,6 @@ namespace SyncedRecording
 			const String ns = @"SynxDictionary";
 			const String nsPrefix = @"string";
 			var oldPrefix = ":" + nsPrefix;
-			Object missing = Type.Missing;
 			try
 			{
 				if (doc.ReadOnly)
@@ -535,7 +533,7 @@ namespace SyncedRecording
 
 				var serializer = new System.Xml.Serialization.XmlSerializer(typeof(List<Entry>));
 				var nameSpaces = new System.Xml.Serialization.XmlSerializerNamespaces();
-				nameSpaces.Add("string", ns);
+				nameSpaces.Add(nsPrefix, ns);
 				serializer.Serialize(writer, entries, nameSpaces);
 
 				// remove superfluous namespace prefix in the xml
@@ -655,10 +653,9 @@ namespace SyncedRecording
 			var sel = Application.Selection;
 			if (sel == null)
 				return;
-			int selStart = sel.Start;
 			try
 			{
-				_events.Add(selStart, new FilenameAndOffset(_mp3Filename, (UInt32)(DateTime.Now - _recordingStartTime).TotalSeconds - _pausePeriod));
+				_events.Add(sel.Start, new FilenameAndOffset(_mp3Filename, (UInt32)(DateTime.Now - _recordingStartTime).TotalSeconds - _pausePeriod));
 			}
 			catch (ArgumentException)
 			{
@@ -760,8 +757,7 @@ namespace SyncedRecording
 			request.Credentials = CredentialCache.DefaultCredentials;
 			try
 			{
-				var response = (HttpWebResponse)request.GetResponse();
-				response.Close();
+				request.GetResponse().Close();
 			}
 			catch (WebException ex)
 			{
