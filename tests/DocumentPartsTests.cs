@@ -3,7 +3,7 @@ using Xunit;
 
 namespace SyncedRecording.Tests
 {
-	public class RuleTests
+	public class DocumentPartsTests
 	{
 		[Fact]
 		public void ADocumentOpenedReadOnlyGetsNoPartsWritten()

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace SyncedRecording.Tests
 {
-	public class JobTests
+	public class SynxTests
 	{
 		[Fact]
 		public void StartUpRunsInsideTheTrial()
